@@ -236,7 +236,7 @@ namespace EvreMex.Plugin.UploadBlog
 					if( data.maxwidth != 0 && attr.image.Width > data.maxwidth ) {
 						// Only the width is capped; the height limit is unbounded, so the aspect
 						// ratio is kept.
-						Size sz = util.GetThumbnailSize( attr.image.Size, new Size( data.maxwidth, int.MaxValue ) );
+						Size sz = UploadBlog.util.GetThumbnailSize( attr.image.Size, new Size( data.maxwidth, int.MaxValue ) );
 						Bitmap bmp = new Bitmap( sz.Width, sz.Height );
 						Graphics g = Graphics.FromImage( bmp );
 						g.DrawImage( attr.image, new Rectangle( 0, 0, sz.Width, sz.Height ), new Rectangle( 0, 0, attr.image.Size.Width, attr.image.Size.Height ), GraphicsUnit.Pixel );
@@ -291,7 +291,7 @@ namespace EvreMex.Plugin.UploadBlog
 							// data for this record.
 							if( item.path_before.StartsWith( "local/" ) ) {
 								string path = table.IFirebird.EditPath;
-								string fpath = util.ToAbsolutePath( path, item.path_before.Substring(6) );
+								string fpath = UploadBlog.util.ToAbsolutePath( path, item.path_before.Substring(6) );
 								img = File.ReadAllBytes( fpath );
 
 							} else {
