@@ -271,6 +271,12 @@ namespace EvreMex.Plugin.UploadBlog
         {
             TargetData td = (TargetData)this.cmbTarget.SelectedItem;
 
+            // 選択中のターゲットが除外された場合
+            if (td == null)
+            {
+                return;
+            }
+
             this.txtBlogID.Text = td.blogid;
             this.txtHost.Text = td.host;
             this.txtUser.Text = td.username;
