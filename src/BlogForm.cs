@@ -339,6 +339,7 @@ namespace EvreMex.Plugin.UploadBlog
         {
             TargetData td = null;
             this.GetTargetData(ref td, string.Empty);
+            td.password = this.txtPswd.Text;
 
             // ログ表示ウィンドウ
             PostForm dlg = new PostForm(td, this.indexes, this.table, this.pcttable);

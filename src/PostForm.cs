@@ -101,6 +101,7 @@ namespace EvreMex.Plugin.UploadBlog
 			// 
 			// worker
 			// 
+			this.worker.WorkerSupportsCancellation = true;
 			this.worker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnWorkPost);
 			this.worker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnCompletePost);
 			// 
@@ -352,7 +353,7 @@ namespace EvreMex.Plugin.UploadBlog
 		{
 			// An unknown or missing category is not an error. No call is made, and Success is
 			// returned.
-			if( categories != null && categories.ContainsKey( category ) ) {
+			if( categories != null && category != null && categories.ContainsKey( category ) ) {
 				AddLog( Properties.Resources.str_SendCategory, 0 );
 				string strman = string.Format( setcategory, postid, data.username, data.password, SecurityElement.Escape( categories[ category ] ) );
 				try {

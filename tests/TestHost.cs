@@ -1,3 +1,6 @@
+// the tests share the process's environment and its open forms
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace UploadBlog.Tests
 {
     using System;
@@ -8,7 +11,8 @@ namespace UploadBlog.Tests
     using Host;
 
     /// <summary>
-    /// The stand-in host on a copy of the sample card database, in a folder of its own
+    /// The stand-in host on a copy of the sample card database, and the blog server replacement
+    /// storing under Blog, in a folder of its own
     /// </summary>
     internal sealed class TestHost : IDisposable
     {
@@ -16,6 +20,10 @@ namespace UploadBlog.Tests
 
         public readonly string Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         public readonly MainWindow Window;
+        public readonly CardTable Table;
+        public readonly string Blog;
+        public readonly string Url;
+        private Process server;
 
         public TestHost()
         {
@@ -29,8 +37,16 @@ namespace UploadBlog.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", this.Folder);
             CardDatabase database = new CardDatabase(Path.Combine(this.Folder, "cards.db"));
             database.ExecScalar(File.ReadAllText(Path.Combine(Stubs, "sample.sql")));
-            this.Window = new MainWindow((CardTable)database.CreateIFirebirdTable("Cards"));
+            this.Table = (CardTable)database.CreateIFirebirdTable("Cards");
+            this.Window = new MainWindow(this.Table);
             this.Window.Show();
+
+            this.Blog = Path.Combine(this.Folder, "blog");
+            ProcessStartInfo start = new ProcessStartInfo("python3", "\"" + Path.Combine(Stubs, "blog_server.py") + "\" --port 0 --blog 1 --user demo --password demo --categories 1=News,2=Diary --dir \"" + this.Blog + "\"");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            this.server = Process.Start(start);
+            this.Url = "http://127.0.0.1:" + this.server.StandardOutput.ReadLine() + "/";
         }
 
         public string ConfigFile
@@ -85,6 +101,8 @@ namespace UploadBlog.Tests
         public void Dispose()
         {
             this.Window.Close();
+            this.server.Kill();
+            Directory.Delete(this.Folder, true);
         }
     }
 }
