@@ -4,8 +4,8 @@
 namespace Host
 {
     using System;
-    using System.ComponentModel.Composition.Hosting;
     using System.Collections.Generic;
+    using System.ComponentModel.Composition.Hosting;
     using System.Drawing;
     using System.IO;
     using System.Windows.Forms;
