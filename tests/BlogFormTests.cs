@@ -4,7 +4,6 @@ namespace UploadBlog.Tests
     using System.Linq;
     using System.Windows.Forms;
     using System.Xml.Linq;
-    using EvreMex.Plugin.UploadBlog;
     using Xunit;
 
     public class BlogFormTests
