@@ -587,7 +587,7 @@ namespace EvreMex.Plugin.UploadBlog
 			string strman = string.Format( sendfile, data.blogid, data.username, data.password );
 			strman += Convert.ToBase64String( buffer );
 			strman += sendfile2;
-			strman += filename;
+			strman += SecurityElement.Escape( filename );
 			strman += sendfile3;
 
 			try {

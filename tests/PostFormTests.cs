@@ -14,6 +14,9 @@ namespace UploadBlog.Tests
         {
             using (TestHost host = new TestHost())
             {
+                // a picture whose file name XML has to escape
+                host.Table.IFirebird.ExecScalar("UPDATE Cards SET IMGPATH = 'R&D.png' WHERE ID = 1;");
+                File.Move(Path.Combine(host.Folder, "card.png"), Path.Combine(host.Folder, "R&D.png"));
                 DialogResult result = DialogResult.None;
                 int posted = 0;
                 host.RunPlugin(new[] { 1, 2 }, form =>
@@ -39,15 +42,15 @@ namespace UploadBlog.Tests
 
                 Assert.Equal(DialogResult.OK, result);
                 Assert.Equal(2, posted);
-                Assert.Equal(new[] { "1-card.png", "2-photo.png", "3-stored.png", "post1.json", "post2.json" }, Directory.GetFiles(host.Blog).Select(Path.GetFileName).OrderBy(f => f));
-                using (Image card = Image.FromFile(Path.Combine(host.Blog, "1-card.png")))
+                Assert.Equal(new[] { "1-R&D.png", "2-photo.png", "3-stored.png", "post1.json", "post2.json" }, Directory.GetFiles(host.Blog).Select(Path.GetFileName).OrderBy(f => f));
+                using (Image card = Image.FromFile(Path.Combine(host.Blog, "1-R&D.png")))
                 {
                     Assert.Equal(new Size(300, 75), card.Size);
                 }
 
                 string first = File.ReadAllText(Path.Combine(host.Blog, "post1.json"));
                 Assert.Contains("\"title\": \"First card\"", first);
-                Assert.Contains("<img src=\\\"" + host.Url + "1-card.png\\\" />", first);
+                Assert.Contains("<img src=\\\"" + host.Url + "1-R&amp;D.png\\\" />", first);
                 Assert.Contains("\"News\"", first);
                 string second = File.ReadAllText(Path.Combine(host.Blog, "post2.json"));
                 Assert.Contains("<img src=\\\"" + host.Url + "2-photo.png\\\"> and <img src=\\\"" + host.Url + "3-stored.png\\\" />", second);
