@@ -350,6 +350,7 @@ namespace EvreMex.Plugin.UploadBlog
                 DialogResult = DialogResult.OK;
                 this.Close();
             }
+            dlg.Dispose();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -241,6 +241,7 @@ namespace EvreMex.Plugin.UploadBlog
 						Bitmap bmp = new Bitmap( sz.Width, sz.Height );
 						Graphics g = Graphics.FromImage( bmp );
 						g.DrawImage( attr.image, new Rectangle( 0, 0, sz.Width, sz.Height ), new Rectangle( 0, 0, attr.image.Size.Width, attr.image.Size.Height ), GraphicsUnit.Pixel );
+						attr.image.Dispose();
 						attr.image = bmp;
 						g.Dispose();
 					}
@@ -736,6 +737,7 @@ namespace EvreMex.Plugin.UploadBlog
 				g.InterpolationMode = InterpolationMode.Bilinear;
 				g.DrawImage( Plugin.UploadBlog.Properties.Resources.img_Progress, new RectangleF( 0, 0, 20, 20 ), new RectangleF( 0, 0, 20, 20 ), GraphicsUnit.Pixel );
 				g.ResetTransform();
+				mat.Dispose();
 				anim++;
 			}
 		}

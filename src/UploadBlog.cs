@@ -25,6 +25,7 @@ namespace EvreMex.Plugin.UploadBlog
             // 投稿先の設定
             BlogForm dlg = new BlogForm(indexes, table, dic[DBAttrType.DBA_MainAttr]);
             dlg.ShowDialog(parent);
+            dlg.Dispose();
         }
 
         public Image PluginIcon
