@@ -261,9 +261,7 @@ namespace EvreMex.Plugin.UploadBlog
 						attr.image.Save(stream, ImageFormat.Jpeg);
 					}
 
-					UploadResult result ;
-					result = PostFile( stream.ToArray(), ref filename );
-					if( result == UploadResult.Success ) {
+					if( PostFile( stream.ToArray(), ref filename ) == UploadResult.Success ) {
 						// The picture tag is appended only after a successful upload. filename now
 						// holds the server URL.
 						attr.main = attr.main + "<br><br><center><img src=\"" + filename + "\" /></center>\n";
