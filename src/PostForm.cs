@@ -283,33 +283,26 @@ namespace EvreMex.Plugin.UploadBlog
 						UploadData item = new UploadData();
 						item.path_before = m.Groups[ "p3" ].Value;
 						item.path_after = item.path_before;
-						IFbResult result = null;
-						try {
-							byte[] img = null;
-							// A "local/" path (6 characters) is resolved relative to the
-							// database's edit path. Any other src is looked up as stored picture
-							// data for this record.
-							if( item.path_before.StartsWith( "local/" ) ) {
-								string path = table.IFirebird.EditPath;
-								string fpath = UploadBlog.util.ToAbsolutePath( path, item.path_before.Substring(6) );
-								img = File.ReadAllBytes( fpath );
+						byte[] img = null;
+						// A "local/" path (6 characters) is resolved relative to the
+						// database's edit path. Any other src is looked up as stored picture
+						// data for this record.
+						if( item.path_before.StartsWith( "local/" ) ) {
+							string path = table.IFirebird.EditPath;
+							string fpath = UploadBlog.util.ToAbsolutePath( path, item.path_before.Substring(6) );
+							img = File.ReadAllBytes( fpath );
 
-							} else {
-								// Single quotes are doubled because the path is placed inside a
-								// SQL string literal.
-								object o = pcttable.IFirebird.ExecScalar( string.Format( "SELECT BINARY FROM {0} WHERE ID={1} AND PATH='{2}';", pcttable.TableName, n, item.path_before.Replace( "'", "''" ) ) );
-								img = o as byte[];
-							}
+						} else {
+							// Single quotes are doubled because the path is placed inside a
+							// SQL string literal.
+							object o = pcttable.IFirebird.ExecScalar( string.Format( "SELECT BINARY FROM {0} WHERE ID={1} AND PATH='{2}';", pcttable.TableName, n, item.path_before.Replace( "'", "''" ) ) );
+							img = o as byte[];
+						}
 
 
-							// Images that fail to load or upload keep their original src.
-							if( img != null && PostFile( img, ref item.path_after ) == UploadResult.Success ) {
-								urlList.Add( item );
-							}
-						} finally {
-							if( result != null ) {
-								result.Close();
-							}
+						// Images that fail to load or upload keep their original src.
+						if( img != null && PostFile( img, ref item.path_after ) == UploadResult.Success ) {
+							urlList.Add( item );
 						}
 					}
 

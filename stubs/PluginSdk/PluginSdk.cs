@@ -59,11 +59,6 @@ namespace EvreMex.Plugin
         DBAttributedData GetAttributedValue(DBAttrType type, int id);
     }
 
-    public interface IFbResult
-    {
-        void Close();
-    }
-
     [Flags]
     public enum DBAttrType
     {
